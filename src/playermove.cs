@@ -38,8 +38,7 @@ public class playermove : MonoBehaviour
             respawn = new Vector3(7.6f, -10.6f, 459);            
         }
 
-        // Both blocks test "step_5", so this later assignment always replaces the one above.
-        if (collision.gameObject.name == "step_5"){
+        if (collision.gameObject.name == "step_6"){
             respawn = new Vector3(7.6f, -10.6f, 608);            
         }
     }
